@@ -1,3 +1,5 @@
+using static ImageIndex;
+
 /// <summary>
 /// Runs one visual effect whose run and draw both branch on type, so each kind keeps its own script
 /// keyed to tm, a counter advanced once per run. create arms an effect after its type and position

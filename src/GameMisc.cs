@@ -1,4 +1,4 @@
-using DxLibDotNet;
+using DxLibDLL;
 
 public class GameMisc : SetVoid {
 

@@ -1,4 +1,4 @@
-using DxLibDotNet;
+using DxLibDLL;
 
 public class Title : SetVoid {
 	public int homepage_logo_h = 120;
