@@ -192,9 +192,6 @@ public class Earth1 : EarthGroupFinal {
 	public void run() {
 		if(type2 == PITFALL_1 || type2 == PITFALL_2) {
 			if(free[0] == 1) {
-				if(free[1] == 0) {
-					s.so.se_play(s.so.SE_11);
-				}
 				free[1]++;
 				// PITFALL_1 holds for 10 frames, PITFALL_2 drops at once; both fall like Player,
 				// so a rider is left behind once the piece passes 1 px a frame.
@@ -211,9 +208,6 @@ public class Earth1 : EarthGroupFinal {
 		}
 		if(type2 == UP_1 || type2 == UP_2) {
 			if(free[0] == 1) {
-				if(free[1] == 0) {
-					s.so.se_play(s.so.SE_16);
-				}
 				free[1]++;
 				// Far less than Player's 16 px landing band, so the rider is carried up.
 				float sp = 1.5F;
@@ -230,43 +224,25 @@ public class Earth1 : EarthGroupFinal {
 			y = freef[0] + 75 - m.cos_r(75, tm * 2);
 		}
 		
-		// Same numbers as Obje1's move sets, so ground and needles move together.
-		if(type2 == TRAP_MOVE_SET_1) {
+		// Same numbers as Obje1's move sets, so ground and needles move together: 1 and 2 slide
+		// down from 8 and 6, 4 rises from 9, each slowing by 0.16 a frame until it stops.
+		if(type2 == TRAP_MOVE_SET_1 || type2 == TRAP_MOVE_SET_2 || type2 == TRAP_MOVE_SET_4) {
 			if(free[5] == 1) {
+				free[5] = 2;
 				ay = 8;
-				free[5] = 2;
-			}
-			if(free[5] == 2) {
-				y += ay;
-				ay -= 0.16F;
-				if(ay <= 0) {
-					ay = 0;
+				if(type2 == TRAP_MOVE_SET_2) {
+					ay = 6;
+				}
+				if(type2 == TRAP_MOVE_SET_4) {
+					ay = -9;
 				}
 			}
-		}
-		if(type2 == TRAP_MOVE_SET_2) {
-			if(free[5] == 1) {
-				ay = 6;
-				free[5] = 2;
-			}
 			if(free[5] == 2) {
 				y += ay;
-				ay -= 0.16F;
-				if(ay <= 0) {
-					ay = 0;
-				}
-			}
-		}
-		if(type2 == TRAP_MOVE_SET_4) {
-			if(free[5] == 1) {
-				ay = -9;
-				free[5] = 2;
-			}
-			if(free[5] == 2) {
-				y += ay;
-				ay += 0.16F;
-				if(ay >= 0) {
-					ay = 0;
+				if(ay > 0) {
+					ay = m.iover(ay - 0.16F, 0, ay);
+				} else {
+					ay = m.iover(ay + 0.16F, ay, 0);
 				}
 			}
 		}
@@ -348,7 +324,6 @@ public class Earth1 : EarthGroupFinal {
 				Earth1 e = s.earth_group.earth[wn];
 				int top = (int)(e.y + e.h);
 				s.earth_group.create(e.x, top, WALL_1, 0, 0, e.w, ground - top, e.priority);
-				s.so.se_play(s.so.SE_18);
 			}
 		}
 		if(type2 == TRAP_LOGO_FALL) {
@@ -419,10 +394,6 @@ public class Earth1 : EarthGroupFinal {
 	public void tile(Image img, int x1, int y1, int w1, int h1) {
 		int tw = g.Image_size_w(img);
 		int th = g.Image_size_h(img);
-		// An image that did not load has size 0 and would never advance.
-		if(tw <= 0 || th <= 0) {
-			return;
-		}
 		int sx = 0;
 		int sy = 0;
 		if(x1 < 0) {

@@ -58,9 +58,14 @@ public class Misc {
 		return Math.Abs(a);
 	}
 
-	// r times the sine of an angle in degrees.
+	/// <summary>
+	/// The upward part of a length r at an angle in degrees: angles turn counter-clockwise on the
+	/// screen, whose y grows downward, so 90 is straight up. The callers rely on it: the fall wall's
+	/// hit boxes run up its standing length, the title's bottom banner slides up into view, and the
+	/// game-over and stage-clear logos shrink from 2 to 1 as they fade in.
+	/// </summary>
 	public float sin_r(float r, float th) {
-		return r * (float)Math.Sin(th * Math.PI / 180);
+		return -r * (float)Math.Sin(th * Math.PI / 180);
 	}
 
 	public float cos_r(float r, float th) {

@@ -243,7 +243,7 @@ public class Title : SetVoid {
 		if ( run_type == 0 || run_type == 1 ) {
 			int st = 60;
 			// tm2 holds at 0 for the first 80 frames, then rises to 90 and stops, sliding the
-			// bottom image from 455+60 to 455+120 and then holding.
+			// bottom image up from 455+60 to 455 and then holding.
 			int tm2 = m.iover( this.tm - 80, 0, 90 );
 			int ba = st + (int)m.sin_r( st, tm2 );
 			g.drawImage( im.loadcheck( 3, 13, 0 ), s.game_display_w / 2, 455 + ba, 0.6f, 0 );
