@@ -42,13 +42,14 @@ public class Game {
 		}
 	}
 
-	// Starts a level the way the title's level buttons do, with the pointer away from the buttons.
+	// Starts a level the way the title's level buttons do, with the pointer away from the buttons,
+	// and runs until the start's 40 frames without input are over.
 	public void Level(int level) {
 		Frames(1);
 		s.title.level_memo = level;
 		s.wait_action.waitact(s.wait_action.TITLE_GAME_START);
 		Do("mouse 400 300");
-		Frames(1);
+		Frames(40);
 	}
 
 	public void Do(params string[] commands) {
