@@ -46,7 +46,7 @@ public class EarthGroupFinal : SetVoid {
 }
 public class EarthGroup : EarthGroupFinal {
 	/// <summary>
-	/// The busiest level (3) builds 53 pieces; TRAP_WALL_ADD adds one more at run time.
+	/// The busiest level (3) builds 52 pieces; TRAP_WALL_ADD adds one more at run time.
 	/// </summary>
 	public Earth1[] earth = new Earth1[MAX2];
 	public static int MAX2 = 64;
