@@ -18,14 +18,9 @@ namespace DxLibDLL
             public int X, Y, W, H;
         }
 
-        sealed class Font
-        {
-            public string Name;
-            public int Size, Thick, Type;
-        }
-
         static readonly Dictionary<int, Graph> graphs = new Dictionary<int, Graph>();
-        static readonly Dictionary<int, Font> fonts = new Dictionary<int, Font>();
+        // Font handles and their sizes.
+        static readonly Dictionary<int, int> fonts = new Dictionary<int, int>();
         static List<string> current = new List<string>();
         static List<string> shown = new List<string>();
         static int drawScreen = DX_SCREEN_BACK;
@@ -146,7 +141,7 @@ namespace DxLibDLL
         public static int CreateFontToHandle(string fontName, int size, int thick, int fontType, int charSet)
         {
             int handle = nextHandle++;
-            fonts[handle] = new Font { Name = fontName, Size = size, Thick = thick, Type = fontType };
+            fonts[handle] = size;
             return handle;
         }
 
@@ -213,10 +208,10 @@ namespace DxLibDLL
 
         public static int DrawStringToHandle(int x, int y, string str, int color, int fontHandle)
         {
-            if (!fonts.TryGetValue(fontHandle, out Font f))
+            if (!fonts.TryGetValue(fontHandle, out int size))
                 return -1;
             string text = (str ?? "").Replace("\r", "\\r").Replace("\n", "\\n");
-            return Record("DrawStringToHandle \"" + text + "\" at " + x + "," + y + " color " + Hex(color) + " font " + fontHandle + " size " + f.Size);
+            return Record("DrawStringToHandle \"" + text + "\" at " + x + "," + y + " color " + Hex(color) + " font " + fontHandle + " size " + size);
         }
 
         // The finished frame becomes the shown one, with the sounds playing; a new frame starts.

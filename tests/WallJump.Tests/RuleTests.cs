@@ -37,11 +37,12 @@ public class RuleTests {
 
 		g.Do("key 2");
 		int tm = g.s.tm;
-		var run = Task.Run(() => g.mf.run());
+		var run = new Thread(() => g.mf.run());
+		run.Start();
 		Thread.Sleep(200);
 		Assert.Equal(tm, g.s.tm);
 		g.Do("keyup 2");
-		Assert.True(run.Wait(5000));
+		Assert.True(run.Join(5000));
 		Assert.Equal(tm + 1, g.s.tm);
 	}
 
