@@ -286,12 +286,7 @@ public class Earth1 : EarthGroupFinal {
 			}
 		}
 		if(type2 == TRAP_NEEDLE_FALL_1) {
-			for(int i = 0; i < s.obje_group.max(); i++) {
-				Obje1 o = s.obje_group.obje1[i];
-				if(o.on != 0 && o.type2 == s.obje_group.TRAP_NEEDLE_3 && near(o.x, o.w)) {
-					o.free[1] = 2;
-				}
-			}
+			obje_free_set(s.obje_group.TRAP_NEEDLE_3, 1, 2);
 		}
 		if(type2 == TRAP_NEEDLE_FALL_2 || type2 == TRAP_NEEDLE_FALL_3) {
 			// A ceiling needle (type3 1) over the area's left end, from the area's top.
@@ -343,21 +338,11 @@ public class Earth1 : EarthGroupFinal {
 			move_set_start(TRAP_MOVE_SET_4);
 		}
 		if(type2 == TRAP_NEEDLE_AND_CAT) {
-			for(int i = 0; i < s.obje_group.max(); i++) {
-				Obje1 o = s.obje_group.obje1[i];
-				if(o.on != 0 && o.type2 == s.obje_group.TRAP_NEEDLE_4 && near(o.x, o.w)) {
-					o.free[1] = 2;
-				}
-			}
+			obje_free_set(s.obje_group.TRAP_NEEDLE_4, 1, 2);
 			s.enemy_group.create(x + w / 2, s.game_display_h + 60, s.enemy_group.JUMP_CAT, 0, 0, 0, 0, 0);
 		}
 		if(type2 == TRAP_NEEDLE_MOVE_2) {
-			for(int i = 0; i < s.obje_group.max(); i++) {
-				Obje1 o = s.obje_group.obje1[i];
-				if(o.on != 0 && o.type2 == s.obje_group.TRAP_NEEDLE_2 && near(o.x, o.w)) {
-					o.free[4] = 1;
-				}
-			}
+			obje_free_set(s.obje_group.TRAP_NEEDLE_2, 4, 1);
 		}
 		if(type2 == TRAP_TREE_FALL) {
 			// Its bottom at the top of the screen; it lands past the area's right end.
@@ -380,10 +365,16 @@ public class Earth1 : EarthGroupFinal {
 				e.free[5] = 1;
 			}
 		}
+		obje_free_set(set, 5, 1);
+	}
+	/// <summary>
+	/// Sets free[slot] to value on the objects of this area's section whose type2 is given.
+	/// </summary>
+	public void obje_free_set(int obje_type2, int slot, int value) {
 		for(int i = 0; i < s.obje_group.max(); i++) {
 			Obje1 o = s.obje_group.obje1[i];
-			if(o.on != 0 && o.type2 == set && near(o.x, o.w)) {
-				o.free[5] = 1;
+			if(o.on != 0 && o.type2 == obje_type2 && near(o.x, o.w)) {
+				o.free[slot] = value;
 			}
 		}
 	}
