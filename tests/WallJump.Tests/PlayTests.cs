@@ -202,6 +202,31 @@ public class PlayTests {
 	}
 
 	[Fact]
+	public void Level_2_is_won_by_jumping_over_the_falling_logo_in_its_last_section() {
+		var g = new Game();
+		g.Level(2);
+		Put(g, 11350, 357);
+		// Presses at frames after the placement, each held for the given frames.
+		int[,] press = { { 37, 10 }, { 70, 13 }, { 190, 7 } };
+		bool fell = false;
+		for(int f = 1; f < 300 && g.s.player.goal_event == 0; f++) {
+			for(int i = 0; i < 3; i++) {
+				if(f == press[i, 0]) {
+					g.Do("press");
+				}
+				if(f == press[i, 0] + press[i, 1]) {
+					g.Do("release");
+				}
+			}
+			g.Frames(1);
+			fell |= g.s.enemy_group.enemy1.Any(e => e.on != 0 && e.type == g.s.enemy_group.FAKE_ENEMY_LOGO);
+		}
+		Assert.True(fell);
+		Assert.Equal(1, g.s.player.on);
+		Assert.Equal(1, g.s.player.goal_event);
+	}
+
+	[Fact]
 	public void Ending_shows_stars_thanks_and_its_music_and_a_press_after_80_frames_returns_to_the_title() {
 		var g = new Game();
 		g.Level(3);

@@ -61,7 +61,7 @@ public class TitleTests {
 			Assert.DoesNotContain(Game.Fade, look);
 			Assert.Contains("gamedata/bgmdata/bgm0" + (level + 1) + "i.ogg", look);
 			Assert.Contains("button/pause.png", look);
-			Assert.Contains("logo/level.png [0," + 48 * (level - 1) + " 320x48]", look);
+			Assert.Contains("logo/level.png [0," + 48 * (level - 1) + " 240x48]", look);
 		}
 	}
 
