@@ -478,6 +478,7 @@ public class Enemy1 : EnemyGroupFinal {
                 s.enemy_group.create(x_2,y_2,s.enemy_group.ENEMY_2_NEEDLE_BIG,0,0,0,0,0);
                 s.enemy_group.enemy1[i].delete();
                 s.so.se_play(s.so.SE_20);
+                break;
               }
             }
           }

@@ -400,7 +400,7 @@ public void run(){
 			} else if (this.special_camera_scroll_flag == 1){
 				int end_tm = 120;
 				int strat_tm = 30;
-				if (special_camera_scroll_tm >= strat_tm && special_camera_scroll_tm <= end_tm){
+				if (special_camera_scroll_tm >= strat_tm && special_camera_scroll_tm < end_tm){
 					// The pan moves the camera 760 pixels over 90 frames, about 8.44 per frame. It
 					// ends at frame 150, and flag 2 restores normal play.
 					float total_sp = 760f / (end_tm - strat_tm);

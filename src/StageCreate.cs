@@ -38,7 +38,7 @@ public class StageCreate : SetVoid{
 		s.wjg.logo_draw_flag = 1;
 
 		//メインプレイの場合
-		if(s.gametype == s.GAMETYPE_MAIN){
+		if(s.gametype == s.GAMETYPE_MAIN && s.game_level != 0){
 			// Section ids follow level * 100 + position, so level 2 gives 201..206 and the last of
 			// the six holds the goal.
 			int first_num = 1 + s.game_level * 100;

@@ -163,8 +163,8 @@ public class WallJumpGame : SetVoid {
 							s.so.se_play(s.so.SE_03);
 						}
 					}
-					// Any release, including one already handled by the back button above, also
-					// stops the BGM and restarts the level.
+					// Any other release stops the BGM and restarts the level; the back button's
+					// input_wait makes this check answer 0 for its own release.
 					if(s.ti.pull_check() == 1) {
 						s.so.bgm_stop();
 						game_reset();

@@ -698,11 +698,9 @@ public class Obje1 : ObjeGroupFinal {
 					int anim = 255;
 					anim = m.iover(anim, 0, 255);
 					
-					// The over logo fades out at 4 per frame after game over, clear by frame 64;
-					// past that the value is negative, and no clamp is applied after the
-					// subtraction.
+					// The over logo fades out at 4 per frame after game over, clear from frame 64 on.
 					if(s.wjg.game_over_tm >= 1) {
-						anim = 255 - s.wjg.game_over_tm * 4;	
+						anim = m.iover(255 - s.wjg.game_over_tm * 4, 0, 255);	
 					}
 					
 					g.setClear(anim);

@@ -521,6 +521,7 @@ public class Sound : finalSound {
      * 
      */
     public void se_cancel(int num) {
+        stop(se_box[num]);
         se_box_wait[num] = -1;
         se_box_flag[num] = 0;
     }

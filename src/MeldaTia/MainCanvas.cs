@@ -459,9 +459,9 @@ namespace MeldaTia
             setfont_create(fonttype1);
             fonttype = fonttype1;
 
-            // When font_load is 0, drawing falls back to the default font in slot 0, even though
-            // the requested font has been created.
-            if (s.font_load == 0)
+            // When font_load is 0, or the type has no font of its own (only MAIN_STR has one),
+            // drawing falls back to the default font in slot 0.
+            if (s.font_load == 0 || fontbox[fonttype] == 0)
             {
                 fonttype = 0;
             }
@@ -492,7 +492,7 @@ namespace MeldaTia
 
             if (fonttype == 3)
             {
-                fontname = "M+ 1c blod";
+                fontname = "M+ 1c bold";
             }
 
             if (fonttype == 4)
@@ -1188,9 +1188,10 @@ namespace MeldaTia
 
             }
 
-            // The source is deleted but cap_image still holds the old handle, and the next
-            // Screen_capture passes that handle to delete_graph.
+            // The source is deleted and forgotten, so the next Screen_capture does not delete it
+            // again.
             delete_graph(cap_image);
+            cap_image = -1;
 
         }
 
@@ -1216,6 +1217,7 @@ namespace MeldaTia
             }
 
             delete_graph(cap_image);
+            cap_image = -1;
 
         }
 

@@ -42,7 +42,7 @@ public class EarthTests {
 	}
 
 	[Fact]
-	public void Levels_1_to_3_build_their_ground_walls_lifts_and_trap_areas() {
+	public void Levels_1_to_3_and_practice_build_their_ground_walls_lifts_and_trap_areas() {
 		int[] lifts = { 2, 2, 0 };
 		for(int level = 1; level <= 3; level++) {
 			var g = new Game();
@@ -56,6 +56,12 @@ public class EarthTests {
 			Assert.True(pieces[0].y + pieces[0].h > 480);
 			Assert.Contains(pieces, e => e.type == K.TRAP_AREA && e.y == -100 && e.y + e.h > 480);
 		}
+		// Practice, level 0, builds the title's sections 101..104 alone.
+		var practice = new Game();
+		practice.Frames(1);
+		int course = practice.s.stage_create.move_stage_x;
+		practice.Level(0);
+		Assert.Equal(course, practice.s.stage_create.move_stage_x);
 	}
 
 	[Fact]
