@@ -512,8 +512,8 @@ public class Enemy1 : EnemyGroupFinal {
           }
         }
       }
-      // Motion and gravity run only once the object is within 1000 px of the camera's right side,
-      // so objects further ahead stay frozen where they were placed.
+      // Motion and gravity run only once the object's screen x is 1000 or less (200 past the right
+      // edge), so objects further ahead stay frozen where they were placed.
       if(cam_pos_x<=1000){
         x+=ax;
         y+=ay;

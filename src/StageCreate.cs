@@ -172,9 +172,8 @@ public class StageCreate : SetVoid{
 			n = s.earth_group.create(-200 + move_stage_x , main_h() ,
 				s.earth_group.MAIN_EARTH ,
 				0,0 ,1700 , 0 , 0);
-			// The line_set pairs differ between the first, middle and last ground piece of a
-			// section; the first piece of the first section and the last piece of the goal section
-			// use 0 on the outer side.
+			// line_set(left, right): 1 draws the edge and its shadow on that side, 0 leaves it
+			// plain where the piece joins other ground.
 			s.earth_group.earth[n].line_set(0 , 0);
 
 			//地震チュートリアル＋アイテムチュートリアル
@@ -809,7 +808,7 @@ public class StageCreate : SetVoid{
 				s.obje_group.CROUD_2,0 ,0 ,1 , 0 , 0);
 
 
-			// w1 is the left wall x; the moving wall sits 250 to its right with the same hole
+			// w1 is the left wall x; the moving wall sits 250 to its right with the same wall
 			// width ana_w.
 			int w1 = 1850;
 			int ana_w = 24;
@@ -1703,8 +1702,8 @@ public class StageCreate : SetVoid{
 			0, 0, ana_w, w_top_h, 0
 			);
 
-		// When the gap reaches ground level or below, no lower piece is built; exactly 0 still
-		// creates a zero-height piece.
+		// When the gap ends below ground level, no lower piece is built; a gap ending exactly at
+		// ground level still creates a zero-height piece.
 		if(w_bottom_h >= 0){
 				s.earth_group.create(
 				x1, space_y_top + space_h, 

@@ -164,8 +164,8 @@ public class Title : SetVoid {
 				if ( s.ti.push_check() == 1 ) {
 
 					int touch_h = s.ti.touch_y_per2_change();
-					// Presses below y 420 in the percentage space are left for the bottom link
-					// handled next.
+					// Presses below y 420 on the game screen are left for the bottom link handled
+					// next.
 					if ( touch_h <= 420 ) {
 						s.ti.input_wait = 60;
 						// Fades the logo out from full opacity over about 32 frames, within the

@@ -42,8 +42,7 @@ public class ObjeGroupFinal : SetVoid {
 }
 public class ObjeGroup : ObjeGroupFinal {
 	/// <summary>
-	/// MAX2 is static and its initializer is placed before the array field, so it is already 384
-	/// when this array is created.
+	/// MAX2 is static, so it is already 384 when this array is created.
 	/// </summary>
 	public Obje1[] obje1 = new Obje1[MAX2];
 	public static int MAX2 = 384;

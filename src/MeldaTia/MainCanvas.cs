@@ -1332,7 +1332,7 @@ namespace MeldaTia
         public void screencapture()
         {
 
-            // Only sets a flag; no capture happens in the shown code.
+            // Only sets a flag; nothing reads screencap_flag.
             screencap_flag = 1;
 
         }

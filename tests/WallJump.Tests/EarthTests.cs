@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 
 /// <summary>
-/// EarthGroup (issue 5) through the game: levels built by StageCreate, the player on the ground,
+/// EarthGroup through the game: levels built by StageCreate, the player on the ground,
 /// trap areas, moving ground and the title's course.
 /// </summary>
 public class EarthTests {
