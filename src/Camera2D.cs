@@ -33,7 +33,7 @@ public class Camera2D : SetVoid
         float result = 0;
         // The position is negated so the result works as a draw offset: with x = 100 the method
         // returns -100, and y is handled the same way.
-        result = (float)-(this.x);
+        result = -this.x;
         return result;
     }
 
@@ -44,7 +44,7 @@ public class Camera2D : SetVoid
     public float call_y_positioin()
     {
         float result = 0;
-        result = (float)-(this.y);
+        result = -this.y;
         return result;
     }
 

@@ -64,7 +64,7 @@ public class Effect : EffectGroupFinal {
 		//clear‘¬“x on/off
 		if(clear_up_down != ind_NULL){
 			clear += addclear_sp * clear_up_down;
-			clear = (int)m.iover(clear, 0, 255);
+			clear = m.iover(clear, 0, 255);
 		}
 	}
 	//clearİ’è
@@ -183,7 +183,7 @@ public class Effect : EffectGroupFinal {
 			}
 			free[1] ++;
 			free[2] += 2;
-			free[2] = (int)m.iover(free[2], 0, 255);
+			free[2] = m.iover(free[2], 0, 255);
 			
 			// Once past -100 the star reappears beyond 840 with a new type2; a tm of -1 becomes 0
 			// after the increment below, so the tm 0 setup reruns on the next run.
@@ -301,7 +301,7 @@ public class Effect : EffectGroupFinal {
 				if(imgno <= 2){
 					addx = -1;
 				}
-				float large = 0.5f * (float)freef[1];
+				float large = 0.5f * freef[1];
 				int clear = free[2];
 				g.setClear(clear);
 				g.drawImage(im.loadcheck(ind_IMG_eff01, 21 + type2, imgno), (int)x + addx, (int)y, large, 0);
@@ -338,8 +338,8 @@ public class Effect : EffectGroupFinal {
 				
 				// clear is tm*8-40 bounded to 0..255, so it is 0 up to tm 5, 40 at tm 10 and full
 				// by about tm 37; the angle argument of m.sin_r is capped at 90, reached at tm 60.
-				int clear = (int)m.iover((tm * 8) - 40, 0, 255);
-				float large = 2f + m.sin_r(1f, (int)m.iover((tm * 3/2), 0, 90));
+				int clear = m.iover((tm * 8) - 40, 0, 255);
+				float large = 2f + m.sin_r(1f, m.iover((tm * 3/2), 0, 90));
 				g.setClear(clear);
 				g.drawImage(im.loadcheck(ind_IMG_eff01, 3, 0), s.game_display_w/2, clear_draw_y, large*1f , 0);
 				g.setClearre();

@@ -676,7 +676,7 @@ public class Sound : finalSound {
     public void change_vol_so(int sound, int per) {
         // A percentage is converted to DxLib's 0 to 255 range and truncated. For example, 40
         // becomes 102.
-        DxLibDLL.DX.ChangeVolumeSoundMem((int)((255f * (float)per / 100f)), sound);
+        DxLibDLL.DX.ChangeVolumeSoundMem((int)(255f * per / 100f), sound);
     }
 
     /** <summary>秒取得（小数点切り捨て）</summary> */

@@ -841,7 +841,7 @@ namespace MeldaTia
         {
 
 
-            return DX.DrawGraphF((float)(x), (float)(y), img, 1);
+            return DX.DrawGraphF(x, y, img, 1);
 
         }
 
