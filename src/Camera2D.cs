@@ -30,11 +30,9 @@ public class Camera2D : SetVoid
     /// <returns></returns>
     public float call_x_positioin()
     {
-        float result = 0;
         // The position is negated so the result works as a draw offset: with x = 100 the method
         // returns -100, and y is handled the same way.
-        result = -this.x;
-        return result;
+        return -this.x;
     }
 
     /// <summary>
@@ -43,9 +41,7 @@ public class Camera2D : SetVoid
     /// <returns></returns>
     public float call_y_positioin()
     {
-        float result = 0;
-        result = -this.y;
-        return result;
+        return -this.y;
     }
 
     public void run()

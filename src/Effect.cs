@@ -302,8 +302,7 @@ public class Effect : EffectGroupFinal {
 					addx = -1;
 				}
 				float large = 0.5f * freef[1];
-				int clear = free[2];
-				g.setClear(clear);
+				g.setClear(free[2]);
 				g.drawImage(im.loadcheck(ind_IMG_eff01, 21 + type2, imgno), (int)x + addx, (int)y, large, 0);
 				// Restores this effect's own clear after drawing with free[2].
 				g.setClear(this.clear);
@@ -322,9 +321,7 @@ public class Effect : EffectGroupFinal {
 			this.large = 1;
 			if(tm >= 1){
 				int imgno = tm/4%6;
-				int addx = 0;
-				int ori_img = 22;
-				g.drawImage(im.loadcheck(ind_IMG_eff01, ori_img, imgno), draw_x2 + addx, draw_y, large, 0);
+				g.drawImage(im.loadcheck(ind_IMG_eff01, 22, imgno), draw_x2, draw_y, large, 0);
 			}
 		}
 

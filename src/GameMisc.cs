@@ -10,24 +10,20 @@ public class GameMisc : SetVoid {
 	/// Converts pixels to a percentage of the display; 400 on an 800-wide display gives 50.
 	/// </summary>
 	public float x_x_per_change( int x1 ) {
-		float per = 1f * x1 / s.game_display_w * 100;
-		return per;
+		return 1f * x1 / s.game_display_w * 100;
 	}
 	public float y_y_per_change( int y1 ) {
-		float per = 1f * y1 / s.game_display_h * 100;
-		return per;
+		return 1f * y1 / s.game_display_h * 100;
 	}
 
 	/// <summary>
 	/// Inverse of the percentage conversion; 50 on an 800-wide display gives 400.
 	/// </summary>
 	public float x_per_x_change( float x_per ) {
-		float x1 = 1f * x_per * s.game_display_w / 100;
-		return x1;
+		return 1f * x_per * s.game_display_w / 100;
 	}
 	public float y_per_y_change( float y_per ) {
-		float x1 = 1f * y_per * s.game_display_h / 100;
-		return x1;
+		return 1f * y_per * s.game_display_h / 100;
 	}
 
 	public void center_img_release( int slot ) {

@@ -10,7 +10,6 @@ public class Image {
 
 	//ŒÄ‚Ño‚µ
 	public int call() {
-		int out_data = img_address;
-		return out_data;
+		return img_address;
 	}
 }

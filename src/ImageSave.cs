@@ -361,10 +361,9 @@ public class ImageSave
                 if (type3 == 0)
                 {
                     // 読み込み
-                    int picture_load_length = 0;
                     // The full sheet's handle is used only as the source for the cuts. It is
                     // passed to g.delete_graph once they are made, so only the pieces stay in img.
-                    picture_load_length = g.load_image(name);
+                    int picture_load_length = g.load_image(name);
 
                     // Cuts are made only when all pieces fit in the NUMBER_2 frames; for example,
                     // the star sheets need 6 × 1 = 6 frames.
@@ -378,12 +377,11 @@ public class ImageSave
                                 // Reads the sheet's size in pixels through DxLib's GetGraphSize.
                                 DxLibDLL.DX.GetGraphSize(picture_load_length, out  xsize, out  ysize);
 
-                                int loadx = x_num, loady = y_num;
                                 // The frame index is (x - 1) + (y - 1) × columns, so frames run in
                                 // row-major order. Offsets and piece sizes use integer division;
                                 // for example, a 224-pixel-wide sheet with 7 columns gives
                                 // 32-pixel pieces at x = 0, 32, …, 192.
-                                img[type][number][x - 1 + (y - 1) * loadx].img_address = g.split_image(picture_load_length, (x - 1) * xsize / loadx, (y - 1) * ysize / loady, (xsize) / loadx, (ysize) / loady);
+                                img[type][number][x - 1 + (y - 1) * x_num].img_address = g.split_image(picture_load_length, (x - 1) * xsize / x_num, (y - 1) * ysize / y_num, (xsize) / x_num, (ysize) / y_num);
                             }
                         }
                     }

@@ -233,10 +233,8 @@ public class MainFrame {
 				g.make_draw_img_del_large();
 				
 			}
-			int draw_w = s.game_display_w;
-			int draw_h = s.game_display_h;
 			//°ÄÙÚ‰æ‘œØ‚è–£‚Æ»²½‚ğİ’è‚µ‚Ü‚·
-			g.make_draw_img_large(draw_w, draw_h);
+			g.make_draw_img_large(s.game_display_w, s.game_display_h);
 
 			}
 		

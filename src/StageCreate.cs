@@ -92,8 +92,7 @@ public class StageCreate : SetVoid{
 		// Holds the index returned by the last create so the new piece can be adjusted right after
 		// creation.
 		int n = -1;
-		int set_stage = 0;
-		set_stage = stage_num_data[stage_count];
+		int set_stage = stage_num_data[stage_count];
 		// Default filler section; its width of 1200 keeps later sections from overlapping it.
 		if(set_stage == 0){
 			s.earth_group.create(

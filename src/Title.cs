@@ -234,9 +234,8 @@ public class Title : SetVoid {
 			if ( this.clear < 255 ) {
 				g.setClear( this.clear );
 			}
-			int k = s.tm;
 			// Bobs the logo 8 pixels around y 310 on the shared tick.
-			int _bw = (int)( 330 + m.sin_r( 8, ( ( k * 3 ) / 2 ) ) ) - 20;
+			int _bw = (int)( 330 + m.sin_r( 8, ( ( s.tm * 3 ) / 2 ) ) ) - 20;
 			g.drawImage( im.loadcheck( 3, 5, 0 ), s.game_display_w / 2, _bw, 0.6f, 0 );
 			g.setClearre();
 		}

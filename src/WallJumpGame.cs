@@ -141,8 +141,7 @@ public class WallJumpGame : SetVoid {
 						s.so.bgm_fade_out(18);
 					}
 					if(game_over_tm == 21) {
-						int fade_tm = 1;
-						s.so.bgm_load_and_play(s.so.MISS_TAKE, fade_tm);
+						s.so.bgm_load_and_play(s.so.MISS_TAKE, 1);
 					}
 				}
 				if(game_over_tm >= 60) {

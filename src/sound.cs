@@ -681,10 +681,8 @@ public class Sound : finalSound {
 
     /** <summary>秒取得（小数点切り捨て）</summary> */
     public int time_check_sample(int slot) {
-        int ttt1 = DxLibDLL.DX.GetCurrentPositionSoundMem(bgm_box[slot]);
         // The position in milliseconds is truncated to whole seconds. For example, 2999 becomes 2.
-        ttt1 = ttt1 / 1000;
-        return ttt1;
+        return DxLibDLL.DX.GetCurrentPositionSoundMem(bgm_box[slot]) / 1000;
     }
 
     /** <summary>再生状態取得

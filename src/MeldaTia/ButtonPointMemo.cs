@@ -61,23 +61,15 @@ namespace MeldaTia
                 h[a] = 0;
             }
 
-            int px1 = 200;
-            int px2 = 100;
-            int py2 = 100;
-
             // Argument order is (id, x, y, w, h): retry is placed at x=100, y=200 and is 100x100.
-            button_create(GAME_OVER_RETRY, 100, px1, px2, py2);
+            button_create(GAME_OVER_RETRY, 100, 200, 100, 100);
 
             for (a = 0; a <= 2; a++)
             {
 
-                int pxx1 = 300;
-
-                int pxx2 = 200;
-
                 // The three level buttons sit in a row 240 apart: x = 40, 280, 520, each 200x64 at
                 // y=300.
-                button_create(TITLE_LEVEL_1 + a, 40 + (a * 240), pxx1, pxx2, 64);
+                button_create(TITLE_LEVEL_1 + a, 40 + (a * 240), 300, 200, 64);
             }
 
             button_create(TITLE_EXIT, 700, 8, 96, 96);
@@ -101,12 +93,10 @@ namespace MeldaTia
         void button_create(int type, int x1, int y1, int w1, int h1)
         {
 
-            int a = type;
-
-            x[a] = x1;
-            y[a] = y1;
-            w[a] = w1;
-            h[a] = h1;
+            x[type] = x1;
+            y[type] = y1;
+            w[type] = w1;
+            h[type] = h1;
 
         }
 
@@ -116,33 +106,25 @@ namespace MeldaTia
         public int call_x(int type)
         {
 
-            int a = x[type];
-
-            return a;
+            return x[type];
         }
 
         public int call_y(int type)
         {
 
-            int a = y[type];
-
-            return a;
+            return y[type];
         }
 
         public int call_w(int type)
         {
 
-            int a = w[type];
-
-            return a;
+            return w[type];
         }
 
         public int call_h(int type)
         {
 
-            int a = h[type];
-
-            return a;
+            return h[type];
         }
     }
 }

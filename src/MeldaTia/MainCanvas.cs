@@ -436,12 +436,9 @@ namespace MeldaTia
                 {
                     fontinitflag[type] = 1;
 
-                    int type2 = type;
-
-
-                    if (type2 == MAIN_STR)
+                    if (type == MAIN_STR)
                     {
-                        fontbox[type2] = createfont(18, 2, 3, 4);
+                        fontbox[type] = createfont(18, 2, 3, 4);
                     }
 
                 }
@@ -537,9 +534,7 @@ namespace MeldaTia
 
             scrcap_dir = filename1;
 
-            string fn1 = m.filename_make();
-
-            scrcap_name = fn1 + ".png";
+            scrcap_name = m.filename_make() + ".png";
 
             string filename2 = "";
             filename2 += scrcap_dir;
@@ -1249,9 +1244,7 @@ namespace MeldaTia
             // class until make_draw_img_del is called.
             DX.SetDrawScreen(DX.DX_SCREEN_BACK);
 
-            int handle = handlememo;
-
-            return handle;
+            return handlememo;
 
         }
 
@@ -1312,9 +1305,7 @@ namespace MeldaTia
         {
 
             // The type argument is ignored and the mono filter is always applied.
-            int type2 = DX.DX_GRAPH_FILTER_MONO;
-
-            DX.GraphFilter(img, type2);
+            DX.GraphFilter(img, DX.DX_GRAPH_FILTER_MONO);
 
 
             return img;
@@ -1354,9 +1345,7 @@ namespace MeldaTia
 
             DX.SetDrawScreen(DX.DX_SCREEN_BACK);
 
-            int handle = handlememolarge;
-
-            return handle;
+            return handlememolarge;
 
         }
 
