@@ -428,7 +428,7 @@ public class Earth1 : EarthGroupFinal {
 				g.drawImage2(im.loadcheck(0, 7, 0), camx, camy, w, h);
 			}
 			if(type == TRAP_AREA) {
-				if(s.decision_flag == 1) {
+				if(s.decision_flag == ImageIndex.IND_ON) {
 					g.sc(255);
 					g.drawRect(camx, camy, w, h, 0, 0);
 				}

@@ -42,10 +42,10 @@ public class Effect : EffectGroupFinal {
 		sp = 0;
 		th = 0;
 		clear = 255;
-		clear_up_down = 0; clear_sp = 8;
+		clear_up_down = ind_NULL; clear_sp = 8;
 		large = 1;
 		on_wait = -2;
-		auto_delete_flag = 1;
+		auto_delete_flag = ind_ON;
 	}
 	//íœ
 	public void delete(){
@@ -99,7 +99,7 @@ public class Effect : EffectGroupFinal {
 			if(type == NIGHT_STAR){
 				// Night stars recycle themselves in run, so they are exempt from the auto-delete
 				// limit.
-				auto_delete_flag = 0;//©“®íœ‚È‚µ
+				auto_delete_flag = ind_OFF;//©“®íœ‚È‚µ
 				priority = 9;
 			}
 	}
@@ -327,7 +327,7 @@ public class Effect : EffectGroupFinal {
 
 		if(type == STAGE_CLEAR){
 			 // The banner switches off auto-delete from draw and is removed once tm reaches 1000.
-			 auto_delete_flag = 0;
+			 auto_delete_flag = ind_OFF;
 
 			int tm = this.tm;
 			int clear_draw_y = 160;

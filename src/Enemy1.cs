@@ -684,7 +684,7 @@ public class Enemy1 : EnemyGroupFinal {
       }
       if(back_num==0){
         // Debug outline of the hit box.
-        if(s.decision_flag==1){
+        if(s.decision_flag==ImageIndex.IND_ON){
           g.sc(255);
           g.drawRect(cam_pos_x,cam_pos_y,w,h,0,0);
         }

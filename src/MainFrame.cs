@@ -122,10 +122,10 @@ public class MainFrame {
 			// passes; holding code 4 waits 50 ms and sets speed to 0, which makes the threshold 0,
 			// so every pass draws.
 			if(s.debug_on == ImageIndex.IND_ON){
-				if(DxLibDLL.DX.CheckHitKey(3) != 0){//SPACE‰º‚µ‚Ä‚é‚Ÿ
+				if(DxLibDLL.DX.CheckHitKey(DxLibDLL.DX.KEY_INPUT_2) != 0){//SPACE‰º‚µ‚Ä‚é‚Ÿ
 				speed = 5;
 				}
-				if(DxLibDLL.DX.CheckHitKey(4) != 0){//ƒGƒ“ƒ^[‰œ‚µ‚Ä‚é‚Ÿ
+				if(DxLibDLL.DX.CheckHitKey(DxLibDLL.DX.KEY_INPUT_3) != 0){//ƒGƒ“ƒ^[‰œ‚µ‚Ä‚é‚Ÿ
 				m.wait(50);
 				speed = 0;
 				}
@@ -146,7 +146,7 @@ public class MainFrame {
 			//FPS‘ÎÃˆ—
 			int wait_draw_save_ms = 17;
 			if(s.debug_on == ImageIndex.IND_ON){
-				if(DxLibDLL.DX.CheckHitKey(3) != 0){//SPACE‰º‚µ‚Ä‚é‚Ÿ
+				if(DxLibDLL.DX.CheckHitKey(DxLibDLL.DX.KEY_INPUT_2) != 0){//SPACE‰º‚µ‚Ä‚é‚Ÿ
 					wait_draw_save_ms /= 5;
 				}
 			}
@@ -166,13 +166,13 @@ public class MainFrame {
 			// which freezes every update.
 			while(true){
 				//RŒ¸‚ç‚³‚È‚¢‚Ì‚Íƒƒbƒ`ŒsŒ_
-				if(DxLibDLL.DX.CheckHitKey(2) == 0){
+				if(DxLibDLL.DX.CheckHitKey(DxLibDLL.DX.KEY_INPUT_1) == 0){
 					break;
 				}
 				m.wait(10);
 			}
 		}
-		if(s.debug_on == ImageIndex.IND_ON && input.rinput(1, 15) != 0){
+		if(s.debug_on == ImageIndex.IND_ON && input.rinput(1, DxLibDLL.DX.KEY_INPUT_TAB) != 0){
 			//ƒtƒ‹‰æ‘œƒLƒƒƒvƒ`ƒƒ•Û‘¶
 			g.screencapture_save();
 		}
@@ -191,10 +191,10 @@ public class MainFrame {
 		
 		
 				// gametype 0 runs the title and 1 runs the game; any other value runs neither.
-				if(s.gametype == 0){
+				if(s.gametype == s.GAMETYPE_TITLE){
 					s.title.run();
 				}
-				if(s.gametype == 1){
+				if(s.gametype == s.GAMETYPE_MAIN){
 					s.wjg.run();
 				}
 		
@@ -239,10 +239,10 @@ public class MainFrame {
 			}
 		
 		//Titlegame.draw @Titlegame
-				if(s.gametype == 0){
+				if(s.gametype == s.GAMETYPE_TITLE){
 					s.title.draw();
 				}
-				if(s.gametype == 1){
+				if(s.gametype == s.GAMETYPE_MAIN){
 					s.wjg.draw();
 				}
 		

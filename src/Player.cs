@@ -120,7 +120,7 @@ public void run(){
 					int keep_flag = 0;
 					float keep_spd = 0.2f;
 					if (s.game_start == 0){
-						if (s.debug_on == 1){
+						if (s.debug_on == ImageIndex.IND_ON){
 							if (input.rinput(0,input.LEFT) == 1){
 								ax -= keep_spd;
 								keep_flag = 1;
@@ -137,7 +137,7 @@ public void run(){
 						ax2 = m.iover(ax2 + 0.075f, 0, limit_spd);
 						if (goal_event == 0){x += ax2;};
 					}
-					if (s.debug_on == 1){
+					if (s.debug_on == ImageIndex.IND_ON){
 						if (input.rinput(1,input.UP) == 1){
 							jump_start1 = 1;
 						}
@@ -429,7 +429,7 @@ public void run(){
 			if (this.goal_event >= 1){
 				if (this.goal_event_tm == 1){
 					s.so.bgm_fade_out(10);
-					s.so.se_play(5);
+					s.so.se_play(s.so.SE_05);
 				}
 				if (this.goal_event_tm == 24){
 					s.so.bgm_load_and_play(s.so.STAGE_CLEAR,0);
@@ -562,7 +562,7 @@ public void draw(){
 			g.setClear(160 - error_sp);
 			g.drawRect(0, floor1, s.game_display_w, 4);
 			g.setClearre();
-			if (s.decision_flag == 1){
+			if (s.decision_flag == ImageIndex.IND_ON){
 				g.sc(255);
 				g.drawRect(dx, dy, this.call_w(), this.call_h(), 0, 0);
 			}

@@ -78,7 +78,7 @@ public class StageCreate : SetVoid{
 		// move_stage_x now holds the total course width; the camera's right limit is that width
 		// minus 800, the screen width the scroll range assumes. Example: sections of 1500 and 1800
 		// give max_x 2500.
-		s.cam.max_x = move_stage_x - 800;
+		s.cam.max_x = move_stage_x - s.game_display_w;
 		// Called after the layout so the player's save point can refer to the objects just
 		// created.
 		s.player.save_point_update();

@@ -36,7 +36,7 @@ public class Title : SetVoid {
 	/// </summary>
 	public void clear_move() {
 		int sp = clear_sp;
-		if ( clear_up_down != 0 ) {
+		if ( clear_up_down != ImageIndex.ind_NULL ) {
 			clear += sp * clear_up_down;
 			clear = m.iover( clear, 0, 255 );
 		}
@@ -170,7 +170,7 @@ public class Title : SetVoid {
 						s.ti.input_wait = 60;
 						// Fades the logo out from full opacity over about 32 frames, within the
 						// 48-frame wait.
-						this.clear_set( 255, 8, -1 );
+						this.clear_set( 255, 8, ImageIndex.ind_DOWN );
 						s.wait_action.waitactset2( s.wait_action.TITLE_LEVEL_SELECT, 48 );
 						s.so.se_play( s.so.SE_03 );
 					}

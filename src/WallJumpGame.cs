@@ -79,7 +79,7 @@ public class WallJumpGame : SetVoid {
 	public void run() {
 		// Debug keys: Z clears invisible_flag, X jumps the player to x 10000, C forces one
 		// damage_call while keeping the current invisible_flag.
-		if(s.debug_on == 1) {
+		if(s.debug_on == ImageIndex.IND_ON) {
 			if(input.rinput(1, input.INPUT_Z) == 1) {
 				s.player.invisible_flag = 0;	
 			}
@@ -97,7 +97,7 @@ public class WallJumpGame : SetVoid {
 				s.player.invisible_flag = mem_invi;
 			}
 		}
-		if(s.gametype == 1) {
+		if(s.gametype == s.GAMETYPE_MAIN) {
 			// The pause button only responds while neither game over nor goal has started; both
 			// counters are at most 0 then.
 			if(game_over_tm <= 0 && goal_tm <= 0) {
@@ -296,7 +296,7 @@ public class WallJumpGame : SetVoid {
 	
 				g.drawImage(im.loadcheck(3, 0, logo_num), s.game_display_w / 2, 24, 0.8F, 0);
 			}
-			if(s.gametype == 1) {
+			if(s.gametype == s.GAMETYPE_MAIN) {
 				if(game_over_tm <= 0 && goal_tm <= 0) {
 				
 					int btn_x = s.button_point_memo.call_x(s.button_point_memo.TITLE_PAUSE_START);
@@ -317,7 +317,7 @@ public class WallJumpGame : SetVoid {
 			}
 		}
 		
-		if(s.debug_draw == 1) {
+		if(s.debug_draw == ImageIndex.IND_ON) {
 			g.sc(255);
 			if(s.player.damage_flag == 1) {
 				g.str2("Hit!", 300, 152);

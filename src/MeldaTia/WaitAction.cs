@@ -99,7 +99,7 @@ namespace MeldaTia
             if (type == TITLE_LEVEL_SELECT)
 	        {
                     s.title.run_type = 1;
-		            s.title.clear_set(0, 8, 1);
+		            s.title.clear_set(0, 8, ImageIndex.ind_UP);
 	        }
 
             //ゲームスタート
