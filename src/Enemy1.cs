@@ -436,19 +436,19 @@ public class Enemy1 : EnemyGroupFinal {
           // Twelve 16x16 hit boxes sit along the swinging wall at radii 20 to 240. They use the
           // same angle and 12*angle/90 lift as draw. These w and h are locals and hide the fields.
           for(int i=1;i<=12;i++){
-            float aspeed = freef[0];
-            float alarge = 90+aspeed;
-            int pi = 20*i;
-            float x_2 = x + m.cos_r(pi,alarge);
-            float y_2 = y + m.sin_r(pi,alarge) - 12*aspeed/90 + 240;
+            float angle = freef[0];
+            float arm_angle = 90+angle;
+            int radius = 20*i;
+            float x_2 = x + m.cos_r(radius,arm_angle);
+            float y_2 = y + m.sin_r(radius,arm_angle) - 12*angle/90 + 240;
             int w = 16;
             int h = 16;
-            int[] sqwe = new int[2];
-            sqwe[0] = 0;
-            sqwe[1] = 0;
-            if(s.player.x+s.player.call_w()>=x_2+sqwe[0] && s.player.x <=x_2+w-sqwe[0]){
-              int leftj = 8;
-              if(s.player.y+s.player.call_h()-sqwe[1]>=y_2+leftj && s.player.y+sqwe[1] <= y_2+h+leftj){
+            int[] margin = new int[2];
+            margin[0] = 0;
+            margin[1] = 0;
+            if(s.player.x+s.player.call_w()>=x_2+margin[0] && s.player.x <=x_2+w-margin[0]){
+              int offset_y = 8;
+              if(s.player.y+s.player.call_h()-margin[1]>=y_2+offset_y && s.player.y+margin[1] <= y_2+h+offset_y){
                 // free[8] lets the wall hurt the player only once.
                 if(free[8]==0){
                   free[8] = 1;

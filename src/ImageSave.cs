@@ -363,7 +363,7 @@ public class ImageSave
                     // 読み込み
                     // The full sheet's handle is used only as the source for the cuts. It is
                     // passed to g.delete_graph once they are made, so only the pieces stay in img.
-                    int picture_load_length = g.load_image(name);
+                    int sheet_handle = g.load_image(name);
 
                     // Cuts are made only when all pieces fit in the NUMBER_2 frames; for example,
                     // the star sheets need 6 × 1 = 6 frames.
@@ -375,18 +375,18 @@ public class ImageSave
                             {
                                 int xsize, ysize;
                                 // Reads the sheet's size in pixels through DxLib's GetGraphSize.
-                                DxLibDLL.DX.GetGraphSize(picture_load_length, out  xsize, out  ysize);
+                                DxLibDLL.DX.GetGraphSize(sheet_handle, out  xsize, out  ysize);
 
                                 // The frame index is (x - 1) + (y - 1) × columns, so frames run in
                                 // row-major order. Offsets and piece sizes use integer division;
                                 // for example, a 224-pixel-wide sheet with 7 columns gives
                                 // 32-pixel pieces at x = 0, 32, …, 192.
-                                img[type][number][x - 1 + (y - 1) * x_num].img_address = g.split_image(picture_load_length, (x - 1) * xsize / x_num, (y - 1) * ysize / y_num, (xsize) / x_num, (ysize) / y_num);
+                                img[type][number][x - 1 + (y - 1) * x_num].img_address = g.split_image(sheet_handle, (x - 1) * xsize / x_num, (y - 1) * ysize / y_num, (xsize) / x_num, (ysize) / y_num);
                             }
                         }
                     }
                     //画像分割元は削除する
-                    g.delete_graph(picture_load_length);
+                    g.delete_graph(sheet_handle);
                 }
             }
         }

@@ -353,13 +353,13 @@ public void run(){
 							int hit_range1 = 0;
 							if (x + call_w() >= s.enemy_group.enemy1[i].x + hit_range1){
 								if (x <= s.enemy_group.enemy1[i].x + s.enemy_group.enemy1[i].w - hit_range1){
-									int damage_spd = 4;
-									if (y + call_h() - hit_v_x1 >= s.enemy_group.enemy1[i].y + damage_spd){
+									int stomp_offset_y = 4;
+									if (y + call_h() - hit_v_x1 >= s.enemy_group.enemy1[i].y + stomp_offset_y){
 										// A stomp is a 24-pixel band starting 4 below the enemy
 										// top. The player is then placed on top and bounces at -6.
-										if (y + call_h() + hit_v_x1 <= s.enemy_group.enemy1[i].y + 24 + damage_spd){
+										if (y + call_h() + hit_v_x1 <= s.enemy_group.enemy1[i].y + 24 + stomp_offset_y){
 											s.enemy_group.enemy1[i].damage();
-											y = s.enemy_group.enemy1[i].y + damage_spd - call_h();
+											y = s.enemy_group.enemy1[i].y + stomp_offset_y - call_h();
 											ay = -6.0f;
 											if (s.enemy_group.enemy1[i].type != s.enemy_group.SWITCH_1){
 												s.so.se_play(s.so.SE_04);

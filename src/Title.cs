@@ -163,10 +163,10 @@ public class Title : SetVoid {
 			if ( this.start_back_flag == 0 && push_mode == 0 && homepage_mode == 0 ) {
 				if ( s.ti.push_check() == 1 ) {
 
-					int touch_h = s.ti.touch_y_per2_change();
+					int press_y = s.ti.touch_y_per2_change();
 					// Presses below y 420 on the game screen are left for the bottom link handled
 					// next.
-					if ( touch_h <= 420 ) {
+					if ( press_y <= 420 ) {
 						s.ti.input_wait = 60;
 						// Fades the logo out from full opacity over about 32 frames, within the
 						// 48-frame wait.
@@ -235,8 +235,8 @@ public class Title : SetVoid {
 				g.setClear( this.clear );
 			}
 			// Bobs the logo 8 pixels around y 310 on the shared tick.
-			int _bw = (int)( 330 + m.sin_r( 8, ( ( s.tm * 3 ) / 2 ) ) ) - 20;
-			g.drawImage( im.loadcheck( 3, 5, 0 ), s.game_display_w / 2, _bw, 0.6f, 0 );
+			int logo_y = (int)( 330 + m.sin_r( 8, ( ( s.tm * 3 ) / 2 ) ) ) - 20;
+			g.drawImage( im.loadcheck( 3, 5, 0 ), s.game_display_w / 2, logo_y, 0.6f, 0 );
 			g.setClearre();
 		}
 		if ( run_type == 0 || run_type == 1 ) {

@@ -56,18 +56,18 @@ public class WallJumpGame : SetVoid {
 			stage_bg_type = 2;	
 			s.stage_create.star_create(0);
 		}
-		int se_fade_tm = 40;
+		int bgm_wait_tm = 40;
 		if(s.game_level == 1) {	
-			s.so.bgm_load_and_play(s.so.STAGE_1, se_fade_tm);
+			s.so.bgm_load_and_play(s.so.STAGE_1, bgm_wait_tm);
 		}
 		if(s.game_level == 2) {	
-			s.so.bgm_load_and_play(s.so.STAGE_2, se_fade_tm);
+			s.so.bgm_load_and_play(s.so.STAGE_2, bgm_wait_tm);
 		}
 		if(s.game_level == 3) {	
-			s.so.bgm_load_and_play(s.so.STAGE_3, se_fade_tm);
+			s.so.bgm_load_and_play(s.so.STAGE_3, bgm_wait_tm);
 		}
 		if(s.game_level == 9999) {	
-			s.so.bgm_load_and_play(s.so.GAME_CLEAR, se_fade_tm);
+			s.so.bgm_load_and_play(s.so.GAME_CLEAR, bgm_wait_tm);
 		}
 	}
 	public void game_over_set() {
@@ -224,7 +224,7 @@ public class WallJumpGame : SetVoid {
 		
 		if(s.game_level <= 9998) {
 			if(game_over_tm >= 0) {
-				int sa_x = 20;
+				int shift_y = 20;
 				
 				// The first image fades in from frame 5 (8 * 5 - 40 = 0) and is fully opaque by
 				// frame 37.
@@ -236,7 +236,7 @@ public class WallJumpGame : SetVoid {
 				g.setClear(anim);
 				
 				int move = 0;
-				g.drawImage(im.loadcheck(1, 0, 0), s.game_display_w / 2, 140 - move * 40 + sa_x, scale * 1.0F, 0);
+				g.drawImage(im.loadcheck(1, 0, 0), s.game_display_w / 2, 140 - move * 40 + shift_y, scale * 1.0F, 0);
 				
 				g.setClearre();
 				
@@ -248,7 +248,7 @@ public class WallJumpGame : SetVoid {
 				g.setClear(anim2);
 				
 				int move2 = (int)m.sin_r(10, game_over_tm);
-				g.drawImage(im.loadcheck(3, 9, 0), s.game_display_w / 2, 280 + move2 + sa_x, scale2 * 1.0F, 0);
+				g.drawImage(im.loadcheck(3, 9, 0), s.game_display_w / 2, 280 + move2 + shift_y, scale2 * 1.0F, 0);
 				
 				g.setClearre();
 				

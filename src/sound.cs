@@ -612,8 +612,8 @@ public class Sound : finalSound {
     }
 
     /** <summary>２つのサウンドを読み込む</summary> */
-    public int load_sound2(String x, String y) {
-        return DxLibDLL.DX.LoadSoundMem2(x, y);
+    public int load_sound2(String intro_file, String loop_file) {
+        return DxLibDLL.DX.LoadSoundMem2(intro_file, loop_file);
     }
 
     /** <summary>サウンドを再生する</summary> 

@@ -316,17 +316,17 @@ namespace MeldaTia
 
             // A rectangle is drawn only if it overlaps the screen plus a 1-pixel margin; the
             // return value is 1 when drawn and 0 when culled.
-            int convery = 1;
+            int margin = 1;
 
             int ret1 = 0;
 
             if (Center == 0)
             {
 
-                if ((x + w >= -convery) && (x <= display_w + convery))
+                if ((x + w >= -margin) && (x <= display_w + margin))
                 {
 
-                    if ((y + h >= -convery) && (y <= display_h + convery))
+                    if ((y + h >= -margin) && (y <= display_h + margin))
                     {
                         ret1 = 1;
                     }
@@ -335,10 +335,10 @@ namespace MeldaTia
             }
             else
             {
-                if ((x + w >= -convery) && (x - w <= display_w + convery))
+                if ((x + w >= -margin) && (x - w <= display_w + margin))
                 {
 
-                    if ((y + h >= -convery) && (y - h <= display_h + convery))
+                    if ((y + h >= -margin) && (y - h <= display_h + margin))
                     {
                         ret1 = 1;
                     }
@@ -468,56 +468,56 @@ namespace MeldaTia
         /// drawtype selects the DxLib draw style: 0 and 1 are passed as-is, 2 maps to 3 (edged) and
         /// 3 maps to 2. Any other value returns -1.
         /// </summary>
-        public int createfont(int size, int nick, int drawtype, int fonttype)
+        public int createfont(int size, int thick, int drawtype, int fontface)
         {
             string fontname = "monofur";
 
-            if (fonttype == 0)
+            if (fontface == 0)
             {
                 fontname = null;
             }
 
-            if (fonttype == 1)
+            if (fontface == 1)
             {
                 fontname = "あずきフォント";
             }
 
-            if (fonttype == 2)
+            if (fontface == 2)
             {
                 fontname = "M+ 1c black";
             }
 
-            if (fonttype == 3)
+            if (fontface == 3)
             {
                 fontname = "M+ 1c bold";
             }
 
-            if (fonttype == 4)
+            if (fontface == 4)
             {
                 fontname = "M+ 1c heavy";
             }
 
             if (drawtype == 0)
             {
-                return DX.CreateFontToHandle(fontname, size, nick, 0, 0 /* DX_CHARSET_DEFAULT */);
+                return DX.CreateFontToHandle(fontname, size, thick, 0, 0 /* DX_CHARSET_DEFAULT */);
             }
 
             if (drawtype == 1)
             {
 
-                return DX.CreateFontToHandle(fontname, size, nick, 1, 0 /* DX_CHARSET_DEFAULT */);
+                return DX.CreateFontToHandle(fontname, size, thick, 1, 0 /* DX_CHARSET_DEFAULT */);
             }
 
             if (drawtype == 2)
             {
 
-                return DX.CreateFontToHandle(fontname, size, nick, 3 /* フチあり */, 0 /* DX_CHARSET_DEFAULT */);
+                return DX.CreateFontToHandle(fontname, size, thick, 3 /* フチあり */, 0 /* DX_CHARSET_DEFAULT */);
             }
 
             if (drawtype == 3)
             {
 
-                return DX.CreateFontToHandle(fontname, size, nick, 2, 0 /* DX_CHARSET_DEFAULT */);
+                return DX.CreateFontToHandle(fontname, size, thick, 2, 0 /* DX_CHARSET_DEFAULT */);
             }
 
             return -1;
@@ -667,11 +667,11 @@ namespace MeldaTia
                     Anti_aliasing();
                 }
 
-                float circle_rad = 3.141592f;
+                float pi = 3.141592f;
 
                 // Angle is in degrees and its sign is inverted. For example, 90 degrees becomes
                 // -pi/2 radians.
-                int ret2 = DX.DrawRotaGraph(x, y, large, -angle / 360 * circle_rad * 2, img.call(), 1, turnflag);
+                int ret2 = DX.DrawRotaGraph(x, y, large, -angle / 360 * pi * 2, img.call(), 1, turnflag);
 
                 if ((large <= 0.99f) || (large >= 1.01f))
                 {
@@ -701,9 +701,9 @@ namespace MeldaTia
             DX.GetGraphSize(img, out w_buf, out h_buf);
 
 
-            float circle_rad = 3.141592f;
+            float pi = 3.141592f;
 
-            int ret2 = DX.DrawRotaGraph(x, y, large, -angle / 360 * circle_rad * 2, img, 1, turnflag);
+            int ret2 = DX.DrawRotaGraph(x, y, large, -angle / 360 * pi * 2, img, 1, turnflag);
 
 
 
@@ -740,14 +740,14 @@ namespace MeldaTia
 
 
             int ret1 = 0;
-            int convery = 40;
+            int margin = 40;
 
             // Culls with a 40-pixel margin around the world area; the sprite is drawn centred on
             // (x, y).
-            if (x + w_buf / 2 >= -convery && x - w_buf / 2 <= world_w + convery)
+            if (x + w_buf / 2 >= -margin && x - w_buf / 2 <= world_w + margin)
             {
 
-                if (y + h_buf / 2 >= -convery && y - h_buf / 2 <= world_h + convery)
+                if (y + h_buf / 2 >= -margin && y - h_buf / 2 <= world_h + margin)
                 {
                     ret1 = 1;
                 }
@@ -805,7 +805,7 @@ namespace MeldaTia
 
 
 
-            float circle_rad = 3.141592f;
+            float pi = 3.141592f;
 
             if ((large <= 0.99f) || (large >= 1.01f))
             {
@@ -814,7 +814,7 @@ namespace MeldaTia
 
             // DrawRotaGraph draws centred, so the centre is moved by half the scaled size to keep
             // (x, y) as the top-left corner. For example, w=64 with large=2 gives x+64.
-            int ret1 = DX.DrawRotaGraph((int)(large * w_buf / 2.0f + x), (int)(large * h_buf / 2.0f + y), large, 0 * circle_rad * 2, img.call(), 1, turnflag);
+            int ret1 = DX.DrawRotaGraph((int)(large * w_buf / 2.0f + x), (int)(large * h_buf / 2.0f + y), large, 0 * pi * 2, img.call(), 1, turnflag);
 
 
             if ((large <= 0.99f) || (large >= 1.01f))
@@ -1035,12 +1035,12 @@ namespace MeldaTia
             int ret1 = 0;
             // Uses a wide 1280-pixel margin for the cull test, and the test uses the full image
             // size rather than the size of the source rectangle.
-            int convery = 1280;
+            int margin = 1280;
 
-            if (x + w1 / 2 >= -convery && x - w1 / 2 <= world_w + convery)
+            if (x + w1 / 2 >= -margin && x - w1 / 2 <= world_w + margin)
             {
 
-                if (y + h1 / 2 >= -convery && y - h1 / 2 <= world_h + convery)
+                if (y + h1 / 2 >= -margin && y - h1 / 2 <= world_h + margin)
                 {
                     ret1 = 1;
                 }
