@@ -1,5 +1,3 @@
-using DxLibDLL;
-
 public class RuleTests {
 	[Fact]
 	public void Debug_tab_saves_a_screenshot_only_with_debug_on() {

@@ -1,6 +1,3 @@
-using System.Diagnostics;
-using DxLibDLL;
-
 public class TitleTests {
 	[Fact]
 	public void Start_draws_the_title_over_the_demo_run_and_plays_its_music() {
