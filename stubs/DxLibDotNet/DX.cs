@@ -8,7 +8,6 @@ namespace DxLibDLL
     public static partial class DX
     {
         public const int TRUE = 1;
-        public const int FALSE = 0;
 
         public const int DX_SCREEN_BACK = -2;
 
@@ -35,7 +34,6 @@ namespace DxLibDLL
         public const int KEY_INPUT_UP = 200;
         public const int KEY_INPUT_LEFT = 203;
         public const int KEY_INPUT_RIGHT = 205;
-        public const int KEY_INPUT_DOWN = 208;
 
         public const int MOUSE_INPUT_LEFT = 1;
 
